@@ -31,9 +31,7 @@ namespace VALRELIO.Org.Services
         {
             using (GSqlDataAccess da = GSqlDataAccessFactory.GetDataAccess("valrelio_org"))
             {
-                DataRowCollection rows = da.SelectDataSet("select u.F_USER_ID, u.F_NAME, d.* from T_ORG_USER u join T_ORG_DEPT d on d.F_DEPT_ID=u.F_DEPT_ID where UPPER(u.F_CODE)=@p0", code.ToUpper()).Tables[0].Rows;
-                if (rows.Count == 0) return null;
-                DataRow r = rows[0];
+                DataRow r = da.SelectDataSet("select u.F_USER_ID, u.F_NAME, d.* from T_ORG_USER u join T_ORG_DEPT d on d.F_DEPT_ID=u.F_DEPT_ID where UPPER(u.F_CODE)=@p0", code.ToUpper()).Tables[0].Rows[0];
                 return new User { UserId = r[0].ToLong(), Name = (string)r[1], Dept = new Dept { DeptId = r[2].ToLong(), Name = (string)r[3], FullDeptName = (string)r[4] } };
             }
         }
