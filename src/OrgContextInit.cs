@@ -11,7 +11,7 @@ using VALRELIO.Org.DataService;
 namespace VALRELIO.Org.Service.OrgContextInitListener
 {
 	/// <summary>
-	/// OrgContext初始化器1
+	/// OrgContext初始化器
 	/// </summary>
     public class OrgContextInit : IOrgContextLoader
     {
